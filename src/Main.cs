@@ -1,5 +1,6 @@
 using UnityEngine;
 using LuaInterface;
+using LuaFramework;
 
 /// <summary>
 /// The start: Unity calls Start once the scene is loaded (the host does it here).
@@ -10,6 +11,7 @@ public class Main : MonoBehaviour
 
     public void Start()
     {
+        AppFacade.Instance.AddManager("SoundManager", gameObject.AddComponent<SoundManager>());
         lua = new LuaState();
         LuaFramework_AppConstWrap.Register(lua);
     }

@@ -62,7 +62,7 @@ namespace DG.Tweening
         internal override void Goto(float time)
         {
             apply ??= start();
-            float p = duration > 0 ? time / duration : 1;
+            float p = time < duration - 0.0001f ? time / duration : 1;
             const float s = 1.70158f;
             switch (ease)
             {
@@ -154,6 +154,18 @@ namespace DG.Tweening
         {
             t.autoKill = autoKill;
             return t;
+        }
+    }
+
+    public static class ShortcutExtensions
+    {
+        public static Tweener DOFade(this SpriteRenderer target, float endValue, float duration)
+        {
+            return new Tweener(duration, () =>
+            {
+                float from = target.color.a;
+                return p => target.color.a = from + (endValue - from) * p;
+            });
         }
     }
 }

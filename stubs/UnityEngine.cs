@@ -3,7 +3,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Text.Json;
 
 namespace UnityEngine
 {
@@ -112,5 +114,80 @@ namespace UnityEngine
         public static Vector3 zero => new Vector3(0, 0, 0);
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
         public override string ToString() => $"({x}, {y}, {z})";
+    }
+
+    public struct Color
+    {
+        public float r, g, b, a;
+
+        public Color(float r, float g, float b, float a)
+        {
+            this.r = r;
+            this.g = g;
+            this.b = b;
+            this.a = a;
+        }
+    }
+
+    public class Sprite : Object
+    {
+    }
+
+    public class AudioClip : Object
+    {
+    }
+
+    public class TextAsset : Object
+    {
+        public string text;
+    }
+
+    public class SpriteRenderer : Component
+    {
+        public Sprite sprite;
+        public Color color = new Color(1, 1, 1, 1);
+    }
+
+    public class Animator : Component
+    {
+        public void Play(string stateName)
+        {
+        }
+    }
+
+    public class AudioSource : Component
+    {
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position) => Console.WriteLine("sound " + clip.name);
+    }
+
+    public static class Random
+    {
+        static readonly System.Random random = new System.Random();
+
+        public static int Range(int min, int max) => random.Next(min, max);
+    }
+
+    public static class Mathf
+    {
+        public static int Abs(int value) => Math.Abs(value);
+    }
+
+    public static class JsonUtility
+    {
+        public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, new JsonSerializerOptions { IncludeFields = true });
+    }
+
+    /// <summary>
+    /// Loads from the Resources folder beside the program. No art ships: a sprite or clip is a blank named after its path.
+    /// </summary>
+    public static class Resources
+    {
+        public static T Load<T>(string path) where T : Object, new()
+        {
+            if (typeof(T) != typeof(TextAsset)) return new T { name = path };
+            string file = Path.Combine(AppContext.BaseDirectory, "Resources", path);
+            file = Directory.GetFiles(Path.GetDirectoryName(file), Path.GetFileName(file) + ".*").FirstOrDefault();
+            return file == null ? null : new TextAsset { name = path, text = File.ReadAllText(file) } as T;
+        }
     }
 }

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+
+public class AppFacade
+{
+    public static readonly AppFacade Instance = new AppFacade();
+    readonly Dictionary<string, object> managers = new Dictionary<string, object>();
+
+    public void AddManager(string name, object manager)
+    {
+        managers[name] = manager;
+    }
+
+    public T GetManager<T>(string name)
+    {
+        return (T)managers[name];
+    }
+}

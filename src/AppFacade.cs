@@ -10,6 +10,11 @@ public class AppFacade
         managers[name] = manager;
     }
 
+    public void SendMessageCommand(string name, object body)
+    {
+        Controller.Instance.ExecuteCommand(new Message(name, body));
+    }
+
     public T GetManager<T>(string name)
     {
         return (T)managers[name];

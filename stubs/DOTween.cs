@@ -130,6 +130,8 @@ namespace DG.Tweening
 
         public static Sequence Sequence() => new Sequence();
 
+        public static void KillAll() => tweens.Clear();
+
         public static void ManualUpdate(float deltaTime, float unscaledDeltaTime)
         {
             foreach (Tween t in tweens.ToArray()) t.Update(deltaTime);
@@ -159,6 +161,35 @@ namespace DG.Tweening
 
     public static class ShortcutExtensions
     {
+        public static Tweener DOScale(this Transform target, float endValue, float duration) => target.DOScale(Vector3.one * endValue, duration);
+
+        public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
+        {
+            return new Tweener(duration, () =>
+            {
+                Vector3 from = target.localScale;
+                return p => target.localScale = new Vector3(from.x + (endValue.x - from.x) * p, from.y + (endValue.y - from.y) * p, from.z + (endValue.z - from.z) * p);
+            });
+        }
+
+        public static Tweener DOAnchorPos(this RectTransform target, Vector2 endValue, float duration)
+        {
+            return new Tweener(duration, () =>
+            {
+                Vector2 from = target.anchoredPosition;
+                return p => target.anchoredPosition = new Vector2(from.x + (endValue.x - from.x) * p, from.y + (endValue.y - from.y) * p);
+            });
+        }
+
+        public static Tweener DOFade(this CanvasGroup target, float endValue, float duration)
+        {
+            return new Tweener(duration, () =>
+            {
+                float from = target.alpha;
+                return p => target.alpha = from + (endValue - from) * p;
+            });
+        }
+
         public static Tweener DOFade(this SpriteRenderer target, float endValue, float duration)
         {
             return new Tweener(duration, () =>

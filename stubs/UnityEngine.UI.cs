@@ -1,6 +1,7 @@
-// Stand-in for Unity's UnityEngine.Events and UnityEngine.UI: events that call their listeners, and UI components
-// that only hold their values.
+// Stand-in for Unity's UnityEngine.Events, UnityEngine.UI and UnityEngine.EventSystems: events that call their
+// listeners, and UI components that only hold their values.
 using System.Collections.Generic;
+using UnityEngine.Events;
 
 namespace UnityEngine.Events
 {
@@ -35,4 +36,46 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.UI
 {
+    public class Button : MonoBehaviour
+    {
+        public UnityEvent onClick = new UnityEvent();
+    }
+
+    public class Text : MonoBehaviour
+    {
+        public string text = "";
+    }
+
+    public class Image : MonoBehaviour
+    {
+        public Sprite sprite;
+    }
+
+    public class GridLayoutGroup : MonoBehaviour
+    {
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public enum EventTriggerType { PointerClick }
+
+    public class BaseEventData
+    {
+    }
+
+    public class EventTrigger : MonoBehaviour
+    {
+        public List<Entry> triggers = new List<Entry>();
+
+        public class TriggerEvent : UnityEvent<BaseEventData>
+        {
+        }
+
+        public class Entry
+        {
+            public EventTriggerType eventID;
+            public TriggerEvent callback = new TriggerEvent();
+        }
+    }
 }

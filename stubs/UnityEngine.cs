@@ -25,6 +25,16 @@ namespace UnityEngine
                 foreach (Component c in go.components) c.destroyed = true;
             }
         }
+
+        public static T Instantiate<T>(T original) where T : Object => (T)(Object)Clone((GameObject)(Object)original);
+
+        static GameObject Clone(GameObject original)
+        {
+            GameObject copy = new GameObject(original.name, original.components.Select(c => c.GetType()).ToArray());
+            copy.SetActive(original.activeSelf);
+            foreach (Transform child in original.transform) Clone(child.gameObject).transform.SetParent(copy.transform);
+            return copy;
+        }
     }
 
     public class GameObject : Object
@@ -97,6 +107,18 @@ namespace UnityEngine
 
     public class RectTransform : Transform
     {
+        public Vector2 anchoredPosition;
+    }
+
+    public struct Vector2
+    {
+        public float x, y;
+
+        public Vector2(float x, float y)
+        {
+            this.x = x;
+            this.y = y;
+        }
     }
 
     public struct Vector3
@@ -148,6 +170,11 @@ namespace UnityEngine
         public Color color = new Color(1, 1, 1, 1);
     }
 
+    public class CanvasGroup : Component
+    {
+        public float alpha = 1;
+    }
+
     public class Animator : Component
     {
         public void Play(string stateName)
@@ -172,6 +199,32 @@ namespace UnityEngine
         public static int Abs(int value) => Math.Abs(value);
     }
 
+    public static class Application
+    {
+        public static bool isEditor => true;
+        public static string bundleIdentifier = "com.example.fruitgarden";
+    }
+
+    /// <summary>
+    /// Kept as key=value lines in PlayerPrefs.txt in the working directory.
+    /// </summary>
+    public static class PlayerPrefs
+    {
+        const string FileName = "PlayerPrefs.txt";
+
+        static Dictionary<string, string> Read() => !File.Exists(FileName) ? new Dictionary<string, string>()
+            : File.ReadAllLines(FileName).Select(line => line.Split('=', 2)).Where(p => p.Length == 2).ToDictionary(p => p[0].Trim(), p => p[1].Trim());
+
+        public static int GetInt(string key, int defaultValue = 0) => Read().TryGetValue(key, out string value) ? int.Parse(value) : defaultValue;
+
+        public static void SetInt(string key, int value)
+        {
+            Dictionary<string, string> all = Read();
+            all[key] = value.ToString();
+            File.WriteAllLines(FileName, all.Select(p => p.Key + "=" + p.Value));
+        }
+    }
+
     public static class JsonUtility
     {
         public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, new JsonSerializerOptions { IncludeFields = true });
@@ -182,6 +235,29 @@ namespace UnityEngine
     /// </summary>
     public static class Resources
     {
+        /// <summary>
+        /// A layout: a line for each object, its path under the root and its components, e.g. "Frame/Button-Rate Button".
+        /// </summary>
+        public static Object Load(string path)
+        {
+            GameObject root = new GameObject(Path.GetFileName(path), typeof(RectTransform));
+            foreach (string line in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Resources", path + ".prefab")))
+            {
+                string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 0) continue;
+                Transform node = root.transform;
+                foreach (string part in words[0].Split('/'))
+                {
+                    Transform child = node.Find(part) ?? new GameObject(part, typeof(RectTransform)).transform;
+                    child.SetParent(node);
+                    node = child;
+                }
+                foreach (string component in words.Skip(1))
+                    node.gameObject.AddComponent(Type.GetType("UnityEngine." + component) ?? Type.GetType("UnityEngine.UI." + component));
+            }
+            return root;
+        }
+
         public static T Load<T>(string path) where T : Object, new()
         {
             if (typeof(T) != typeof(TextAsset)) return new T { name = path };

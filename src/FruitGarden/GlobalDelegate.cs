@@ -1,3 +1,5 @@
+using TinyTeam.UI;
+
 namespace FruitGarden
 {
     /// <summary>
@@ -6,5 +8,8 @@ namespace FruitGarden
     public static class GlobalDelegate
     {
         public static System.Action<Item> OnItemInterCrash = delegate { };
+        public static System.Action<TTUIPage> OnPageShow = delegate { };
+        public static System.Action<TTUIPage> OnPageHide = delegate { };
+        public static System.Action OnButtonClick = delegate { };
     }
 }

@@ -13,6 +13,14 @@ namespace FruitGarden
         public int hp;
     }
 
+    /// <summary>
+    /// The level that is about to start, for the pages.
+    /// </summary>
+    public class LevelInfo
+    {
+        public int level;
+    }
+
     public class CollectData
     {
         public BaseItemData itemData;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using TinyTeam.UI;
 using UnityEngine;
 
 namespace FruitGarden
@@ -14,7 +15,7 @@ namespace FruitGarden
         bool virusGrowFlag = true;
 
         /// <summary>
-        /// Starts level n from Resources/Levels/n.json: builds its board, pieces and covers.
+        /// Starts level n from Resources/Levels/n.json: builds its board, then shows its targets.
         /// </summary>
         public void LoadLevel(int level)
         {
@@ -28,6 +29,8 @@ namespace FruitGarden
                 if (squareData.cover.hp > 0) square.AddItem(ItemFactory.Instance.CreateItem(squareData.cover));
             }
             GameState = GameState.READY;
+            TTUIPage.ShowPage<TargetPage>();
+            AppFacade.Instance.SendMessageCommand("READY_START_GAME", new LevelInfo { level = level });
         }
 
         public void ReadyStartGame()

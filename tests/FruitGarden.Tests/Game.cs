@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using DG.Tweening;
 using FruitGarden;
 using UnityEngine;
 
@@ -9,8 +10,12 @@ using UnityEngine;
 /// </summary>
 static class Game
 {
+    /// <summary>
+    /// Starts the game with no tweens left from an earlier test.
+    /// </summary>
     public static Main Start()
     {
+        DOTween.KillAll();
         Main main = new GameObject("Main").AddComponent<Main>();
         main.Start();
         return main;

@@ -57,6 +57,8 @@ namespace TinyTeam.UI
             frame = transform.Find("Frame") as RectTransform;
             originPoint = frame.anchoredPosition;
             targetPoint = new Vector2(originPoint.x, 800f);
+            frame.anchoredPosition = targetPoint;
+            timer = frame.DOAnchorPos(originPoint, 0.5f);
             timer.OnComplete(() => {
             }).SetAutoKill(false);
             Controller.Instance.RegisterViewCommand(this, m_MessageList);

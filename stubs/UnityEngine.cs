@@ -248,8 +248,12 @@ namespace UnityEngine
                 Transform node = root.transform;
                 foreach (string part in words[0].Split('/'))
                 {
-                    Transform child = node.Find(part) ?? new GameObject(part, typeof(RectTransform)).transform;
-                    child.SetParent(node);
+                    Transform child = node.Find(part);
+                    if (child == null)
+                    {
+                        child = new GameObject(part, typeof(RectTransform)).transform;
+                        child.SetParent(node);
+                    }
                     node = child;
                 }
                 foreach (string component in words.Skip(1))

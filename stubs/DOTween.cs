@@ -26,6 +26,8 @@ namespace DG.Tweening
 
         public void Pause() => playing = false;
 
+        public void Kill() => DOTween.tweens.Remove(this);
+
         public void Restart()
         {
             elapsed = 0;

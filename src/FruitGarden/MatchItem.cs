@@ -54,7 +54,6 @@ namespace FruitGarden
 						s.Append (itemRender.DOFade (0.3f, 0.5f).SetEase (Ease.Linear));
 						s.AppendCallback (delegate {
 							Refresh ();
-							this.tweening = false;
 						});
 						s.Append (itemRender.DOFade (1f, 0.8f).SetEase (Ease.Linear));
 						s.AppendCallback (delegate {

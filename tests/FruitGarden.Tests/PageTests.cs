@@ -141,6 +141,7 @@ public class PageTests
 
         string sdk = Click(page, "Frame/Buttons/Button-Free");
         Assert.Matches("^SDK 3 null\\s+SDK 34 .*WATCH_VIDEO", sdk);
+        AppFacade.Instance.SendMessageCommand("VIDEO_RESP", true);
         Wait(0.3f);
         Assert.Equal(25, LevelManager.Instance.data.moves);
 

@@ -23,7 +23,7 @@ namespace TinyTeam.UI
         Text resurgenceText;
         Text coinsText;
         /// <summary>
-        /// The page receives only these message names. OnMessage currently acts on none of them.
+        /// The page receives only these message names. OnMessage acts on VIDEO_RESP alone.
         /// </summary>
         string[] m_MessageList = new string[] {
             "ShowHomePage",
@@ -69,6 +69,9 @@ namespace TinyTeam.UI
             switch (message.Name)
             {
                 case "VIDEO_RESP":
+                    // The body is true when the rewarded video was watched to the end.
+                    if ((bool)message.Body)
+                        GameContinue();
                     break;
                 default:
                     break;
@@ -89,10 +92,9 @@ namespace TinyTeam.UI
         private void OnFreeClick(){
             GlobalDelegate.OnButtonClick();
             GlobalDelegate.OnPageHide(this);
-            // Both SDK calls go out before the game continues, and neither waits for a result.
+            // The game continues only when VIDEO_RESP says the video was watched.
             AppFacade.Instance.GetManager<SDKManager>("SDKManager").CallSDK(new FruitGarden.MsgInfo(3, null));
             AppFacade.Instance.GetManager<SDKManager>("SDKManager").CallSDK(new FruitGarden.MsgInfo(34, new ConsumeData("WATCH_VIDEO", 100d, 1)));
-            GameContinue();
         }
 
         private void OnCloseClick(){

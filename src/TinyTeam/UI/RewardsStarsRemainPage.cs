@@ -50,8 +50,8 @@ namespace TinyTeam.UI
             int starCount = InitScript.GetStarCountByChapter(chapter);
             // A chapter caps at 60 stars, with gift thresholds at 20, 40 and 60.
             starText.text = starCount + "/" + 60;
-            // Shows the stars needed for the next threshold. With 25 stars that is 15. At 60 or
-            // more, no branch runs and the text keeps its previous value.
+            // Shows the stars needed for the next threshold. With 25 stars that is 15; at 60 or
+            // more, none.
             if (starCount < 20)
             {
                 remainStarText.text = (20 - starCount).ToString();
@@ -59,6 +59,8 @@ namespace TinyTeam.UI
                 remainStarText.text = (40 - starCount).ToString();
             }else if(starCount<60){
                 remainStarText.text = (60 - starCount).ToString();
+            }else{
+                remainStarText.text = "0";
             }
         }
 

@@ -86,8 +86,8 @@ namespace TinyTeam.UI
 
         public void OnTriggerClick(BaseEventData data)
         {
-            // Pausing stops OnComplete from firing, so a tap starts the game only once.
-            seq.Pause();
+            // Killing stops OnComplete from firing, so a tap starts the game only once.
+            seq.Kill();
             LevelManager.Instance.ReadyStartGame();
             Hide();
         }

@@ -124,12 +124,11 @@ namespace TinyTeam.UI
 
         private void OnBuyClick(){
             GlobalDelegate.OnButtonClick();
-            int price = resurgencePrice;
             // Continuing needs at least resurgencePrice coins. With 90 coins the player pays all
             // 90 and is left with 0.
-            if (InitScript.GetCoinsCount()>= price)
+            if (InitScript.GetCoinsCount()>= resurgencePrice)
             {
-                InitScript.AddCoinsCount(-price);
+                InitScript.AddCoinsCount(-resurgencePrice);
                 GameContinue();
             }else{
                 // If the player is short of coins, this makes the same SDK request as the coin

@@ -46,9 +46,6 @@ namespace TinyTeam.UI
 
         public override void OnMessage(IMessage message)
         {
-            string name = message.Name;
-            
-            
         }
 
         public override void Active()

@@ -52,8 +52,7 @@ namespace TinyTeam.UI
 
         public override void OnMessage(IMessage message)
         {
-            string name = message.Name;
-            switch (name)
+            switch (message.Name)
             {
                 case "READY_START_GAME":
                     levelInfo = (LevelInfo)message.Body;

@@ -97,7 +97,7 @@ namespace TinyTeam.UI
             LevelData data = LevelManager.Instance.data;
             // Only four target slots exist. A targetList longer than four would index past the
             // array.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < targets.Length; i++)
             {
                 targets[i].gameObject.SetActive(false);
             }
@@ -106,7 +106,7 @@ namespace TinyTeam.UI
                 for (int i = 0; i < data.targetList.Count; i++)
                 {
                     CollectData target = data.targetList[i];
-                    targets[i].gameObject.SetActive(transform);
+                    targets[i].gameObject.SetActive(true);
                   
                     // Items with id 0 look up their sprite by color as well.
                     if (target.itemData.id == 0)

@@ -23,15 +23,15 @@ namespace FruitGarden
 			// trying random colours until one makes no run of three around its square.
 			if (kinds == 4) {
 
-				int num = LevelManager.Instance.data.colorLimit;
+				int colorLimit = LevelManager.Instance.data.colorLimit;
 				List<int> colors = new List<int> ();
 
-				for (int i = 0; i < num; i++) {
+				for (int i = 0; i < colorLimit; i++) {
 					colors.Add (i);
 				}
 
 				bool found = false;
-				int k = color;
+				int oldColor = color;
 
 				while (colors.Count > 0) {
 
@@ -71,8 +71,8 @@ namespace FruitGarden
 				// If every colour would match, the old colour is restored so the piece is left
 				// unchanged.
 				if (found == false) {
-					color = k;
-					baseData.color = k;
+					color = oldColor;
+					baseData.color = oldColor;
 				}
 			}
 		}

@@ -24,7 +24,7 @@ namespace FruitGarden
 
 		public override bool OnExternalCrush (CrashType type, Item crushItem = null)
 		{
-			bool flag = false;
+			bool hit = false;
 		
 
 			switch (baseData.id)
@@ -37,19 +37,19 @@ namespace FruitGarden
 					// A piece with no life left is finished off without a further decrement.
 					if(!destroying&&life <= 0) {
 						life = 0;
-						flag = true;
+						hit = true;
 					}else if(baseData.id == 18 && life >=2){
                         if(type == CrashType.STRIPE || type == CrashType.SUDOKU || type == CrashType.STRIPE_AND_STRIPE || type == CrashType.STRIPE_AND_SUDOKU || type == CrashType.SUDOKU_AND_SUDOKU || type == CrashType.HAMMER)
                         {
                             life--;
-                            flag = true;
+                            hit = true;
                         }
                     } else {  
                         life--;
-                        flag = true;
+                        hit = true;
                     }
 
-                    if (flag)
+                    if (hit)
                     {
                     
                         if (life == 0)
